@@ -34,7 +34,7 @@ public class MouseOrbit : MonoBehaviour {
         startX = x;
         y = angles.x;
         startY = y;
-        if(reor){
+        if(reor && target){
             Reorient();
         }
     }
