@@ -50,7 +50,7 @@ public class MouseOrbit : MonoBehaviour {
                 startX = x + ((Input.GetAxis("Mouse X") * xSpeed * distance * 0.02f) + prevXDelta);
                 startY = y - ((Input.GetAxis("Mouse Y") * ySpeed * 0.02f) + prevYDelta);
                 resetTimer = 0;
-                prevPos = new Vector2(0, 0);
+                prevPos = Vector2.zero;
             }
 
             if(Input.GetMouseButtonDown(0)) {
