@@ -75,9 +75,8 @@ public class MouseOrbit : MonoBehaviour {
             }
             else if(resetting) {
                 resetTimer += Time.deltaTime;
-                float ratio = resetTimer / resetTime;
                 // Eases a fixed tenth of the remaining angle each frame, so the speed depends on
-                // frame rate, not on resetTime; the ratio is unused.
+                // frame rate, not on resetTime.
                 x = Mathf.LerpAngle(x, startX, speedStop);
                 y = Mathf.LerpAngle(y, startY, speedStop);
                 Reorient();
